@@ -21,8 +21,11 @@ namespace WLPGZenphotoPlugin
             PhotoAttributes photoAttributes = new PhotoAttributes();
             photoAttributes.Id = "123";
             photoAttributes.Filename = "movie.jpg";
-            // uploadData is passed as null here, so ZenphotoSendFile receives no target album.
-            UploadData uploadData = null;
+            // The target is a new album under the gallery root, so the check works on an empty gallery.
+            UploadData uploadData = new UploadData();
+            uploadData.parentAlbum = new Album("");
+            uploadData.isNewAlbum = true;
+            uploadData.newAlbum = new Album("movies", "movies");
             ZenphotoHelper.ZenphotoSendFile(session, uploadData, photoAttributes, fileStream);
             // The stream is closed only if the upload returns; an exception leaves it open until
             // the process ends.

@@ -268,6 +268,7 @@ namespace WLPGZenphotoPlugin
             if (itemNode != null)
             {
                 photoAttributes = new PhotoAttributes();
+                photoAttributes.Id = mediaObjectId;
 
                 XmlElement fileNameElement = itemNode.SelectSingleNode("OriginalFileName") as XmlElement;
                 photoAttributes.Filename = fileNameElement.InnerText;
