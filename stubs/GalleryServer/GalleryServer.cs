@@ -27,7 +27,6 @@ namespace GalleryServer
         private readonly HashSet<string> issuedTokens = new HashSet<string>();
         private readonly Dictionary<string, string> albumTitles = new Dictionary<string, string>();
         private readonly Dictionary<string, string> albumPublished = new Dictionary<string, string>();
-        private Thread thread;
 
         public Server(int port, string albumsFolder, string user, string password)
         {
@@ -50,14 +49,9 @@ namespace GalleryServer
         {
             Directory.CreateDirectory(albumsFolder);
             listener.Start();
-            thread = new Thread(Serve);
+            Thread thread = new Thread(Serve);
             thread.IsBackground = true;
             thread.Start();
-        }
-
-        public void Stop()
-        {
-            listener.Close();
         }
 
         private void Serve()
