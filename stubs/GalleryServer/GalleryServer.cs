@@ -88,7 +88,7 @@ namespace GalleryServer
 
             if (path.EndsWith("/zp-core/admin.php") && request.HttpMethod == "POST")
             {
-                Dictionary<string, string> form = ReadForm(request, null);
+                Dictionary<string, string> form = ReadForm(request, out _);
                 bool accepted = Value(form, "user") == user && Value(form, "pass") == password;
                 if (accepted)
                 {
@@ -119,8 +119,8 @@ namespace GalleryServer
 
         private void Upload(HttpListenerRequest request, HttpListenerResponse response)
         {
-            string fileName = null;
-            Dictionary<string, string> form = ReadForm(request, name => fileName = name);
+            string fileName;
+            Dictionary<string, string> form = ReadForm(request, out fileName);
             string folder = Value(form, "folder");
             string folderPath = Path.Combine(albumsFolder, folder);
 
@@ -166,9 +166,10 @@ namespace GalleryServer
 
         // Parses a multipart form: each part follows "\r\n--boundary", the last one may end with "--".
         // Field values come back decoded as UTF-8; a file part keeps its Latin-1 bytes.
-        private static Dictionary<string, string> ReadForm(HttpListenerRequest request, Action<string> fileName)
+        private static Dictionary<string, string> ReadForm(HttpListenerRequest request, out string fileName)
         {
             Dictionary<string, string> form = new Dictionary<string, string>();
+            fileName = null;
             string boundary = Regex.Match(request.ContentType ?? "", "boundary=\"?([^\";]+)").Groups[1].Value;
             string body;
             using (StreamReader reader = new StreamReader(request.InputStream, Bytes))
@@ -186,7 +187,7 @@ namespace GalleryServer
                 Match file = Regex.Match(headers, "filename=\"([^\"]*)\"");
                 if (file.Success)
                 {
-                    fileName(file.Groups[1].Value);
+                    fileName = file.Groups[1].Value;
                     form[name] = value;
                 }
                 else
