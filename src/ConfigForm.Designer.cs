@@ -97,6 +97,7 @@ namespace WLPGZenphotoPlugin
             {
                 components.Dispose();
             }
+            Application.ThreadException -= ConfigForm_ThreadException;
             base.Dispose(disposing);
         }
 

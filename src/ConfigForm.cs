@@ -182,7 +182,7 @@ namespace WLPGZenphotoPlugin
 				if (fSuccess) {
 					MessageBox.Show(sessionTestSuccess, 
 					                sessionTestSuccessTitle, 
-					                MessageBoxButtons.OK, MessageBoxIcon.Error);
+					                MessageBoxButtons.OK, MessageBoxIcon.Information);
 				} else {
 					MessageBox.Show(sessionTestFailure, 
 					                sessionTestFailureTitle, 
@@ -558,7 +558,9 @@ namespace WLPGZenphotoPlugin
             form.persistXml = persistXml;
             // The result is true only when uplPublishButton_Click set DialogResult to OK. Cancel
             // buttons and the thread-exception handler give false.
-            return form.ShowDialog(parent) == DialogResult.OK;
+            using (form) {
+                return form.ShowDialog(parent) == DialogResult.OK;
+            }
         }
 
         /// <summary>
@@ -566,7 +568,7 @@ namespace WLPGZenphotoPlugin
         /// </summary>
         private ConfigForm() {
             // The handler is attached to the application-wide ThreadException event. An unhandled
-            // UI exception then closes this dialog with Cancel.
+            // UI exception then closes this dialog with Cancel. Dispose detaches it again.
             Application.ThreadException += new ThreadExceptionEventHandler(ConfigForm_ThreadException);
             InitializeComponent();
         }

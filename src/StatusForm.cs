@@ -110,6 +110,7 @@ namespace WLPGZenphotoPlugin
             StatusForm dlg = new StatusForm();
             dlg.sessionXml = sessionXml;
             dlg.ShowDialog(parent);
+            dlg.Dispose();
         }
 
         ////////////////////////////////// Constructors /////////////////////////////////

@@ -258,6 +258,10 @@ namespace WLPGZenphotoPlugin
                 uploadElement.SetAttribute("NewAlbumName", uploadData.newAlbum.Name);
                 uploadElement.SetAttribute("NewAlbumFolder", uploadData.newAlbum.Folder);
             }
+            else
+            {
+                uploadElement.RemoveAttribute("IsNewAlbum");
+            }
         }
 
         //loads media specific information into the photoAttributes class

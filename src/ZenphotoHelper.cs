@@ -27,8 +27,8 @@ namespace WLPGZenphotoPlugin
 
         private static int ZenphotoPostMultipartStream(string boundary, string streamId, string streamName, Stream inputStream, Stream stream)
         {
-            // The last value of this has to end in a \r\n
-            byte[] boundarybytes = System.Text.Encoding.ASCII.GetBytes("\r\n--" + boundary + "\r\n");
+            // The file is the last part, so the body ends with the closing delimiter
+            byte[] boundarybytes = System.Text.Encoding.ASCII.GetBytes("\r\n--" + boundary + "--\r\n");
 
             string streamTemplate = "Content-Disposition: form-data; name=\"{0}\"; filename=\"{1}\"\r\nContent-Type: application/octet-stream\r\n\r\n";
             string streamHeader = string.Format(streamTemplate, streamId, streamName);
@@ -117,7 +117,7 @@ namespace WLPGZenphotoPlugin
             string boundary = System.DateTime.Now.Ticks.ToString("x");
 
             // Use this to terminate the form
-            byte[] boundarybytes = System.Text.Encoding.ASCII.GetBytes("\r\n--" + boundary + "\r\n");
+            byte[] boundarybytes = System.Text.Encoding.ASCII.GetBytes("\r\n--" + boundary + "--\r\n");
 
             // Do this because we're using continuation requests heavily
             System.Net.ServicePointManager.Expect100Continue = false;

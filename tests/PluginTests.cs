@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
@@ -66,6 +68,32 @@ namespace WLPGZenphotoPlugin.Tests
             Assert.Equal("1280", Gallery.Text(sessionXml, parameters + "MaxHeight"));
             Assert.Equal(Gallery.Url, Gallery.Text(persistXml, "/Settings/Sessions/Session[@Name='home']/@Url"));
             Assert.Equal("home", Gallery.Text(persistXml, "/Settings/Defaults/@Name"));
+        }
+
+        [Fact]
+        public void ClosedConfigurationDialogNoLongerHandlesThreadExceptions()
+        {
+            Form closed = null;
+            Ui.Drive(() => plugin.ShowConfigurationSettings(null, Gallery.NewSessionXml("1", "a.jpg"), PersistWith("one"), null), form => closed = form);
+            Assert.True(closed.IsDisposed);
+
+            // A dialog still attached would show its error message box here.
+            bool shown = false;
+            EventHandler closeShown = delegate
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
+                {
+                    shown = true;
+                    form.Close();
+                }
+            };
+            ThreadExceptionEventHandler hostHandler = delegate { };
+            Application.Idle += closeShown;
+            Application.ThreadException += hostHandler;
+            Application.OnThreadException(new Exception("after the dialog"));
+            Application.ThreadException -= hostHandler;
+            Application.Idle -= closeShown;
+            Assert.False(shown);
         }
 
         [Fact]
