@@ -660,7 +660,7 @@ namespace WLPGZenphotoPlugin
             this.ResumeLayout();
         }
 
-		static readonly string applicationThreadException = "A problem has occurred in " + "" +
+		static readonly string applicationThreadException = "A problem has occurred in " +
 			"this application:\r\n\r\n\t{0}.";
 		static readonly string applicationThreadExceptionTitle = "Unexpected error";
 		#endregion	
