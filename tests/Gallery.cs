@@ -27,7 +27,6 @@ namespace WLPGZenphotoPlugin.Tests
         static Gallery()
         {
             if (Environment.GetEnvironmentVariable("TEMP") == null) Environment.SetEnvironmentVariable("TEMP", Path.GetTempPath());
-            if (Environment.GetEnvironmentVariable("MONO_IOMAP") == null) Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
             Url = Start(out Albums) + "/zenphoto";
         }
 
@@ -49,6 +48,18 @@ namespace WLPGZenphotoPlugin.Tests
             session.Username = User;
             session.Password = password;
             return session;
+        }
+
+        // Initialized settings holding a session of each name.
+        public static XmlDocument PersistWith(params string[] names)
+        {
+            XmlDocument persistXml = new XmlDocument();
+            XmlHelper.PersistInitializeDocument(persistXml);
+            foreach (string name in names)
+            {
+                XmlHelper.PersistUpdateSession(persistXml, NewSession(name, Password));
+            }
+            return persistXml;
         }
 
         // The publish session document as the host builds it, with one item.

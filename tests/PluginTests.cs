@@ -26,17 +26,6 @@ namespace WLPGZenphotoPlugin.Tests
             }
         }
 
-        private static XmlDocument PersistWith(params string[] names)
-        {
-            XmlDocument persistXml = new XmlDocument();
-            XmlHelper.PersistInitializeDocument(persistXml);
-            foreach (string name in names)
-            {
-                XmlHelper.PersistUpdateSession(persistXml, Gallery.NewSession(name, Gallery.Password));
-            }
-            return persistXml;
-        }
-
         [Fact]
         public void ConfigureFirstRunAddsSessionSignsInAndChoosesNewAlbum()
         {
@@ -74,7 +63,7 @@ namespace WLPGZenphotoPlugin.Tests
         public void ClosedConfigurationDialogNoLongerHandlesThreadExceptions()
         {
             Form closed = null;
-            Ui.Drive(() => plugin.ShowConfigurationSettings(null, Gallery.NewSessionXml("1", "a.jpg"), PersistWith("one"), null), form => closed = form);
+            Ui.Drive(() => plugin.ShowConfigurationSettings(null, Gallery.NewSessionXml("1", "a.jpg"), Gallery.PersistWith("one"), null), form => closed = form);
             Assert.True(closed.IsDisposed);
 
             // A dialog still attached would show its error message box here.
@@ -99,7 +88,7 @@ namespace WLPGZenphotoPlugin.Tests
         [Fact]
         public void PublishPanelEditsAndRemovesSessions()
         {
-            XmlDocument persistXml = PersistWith("one", "two");
+            XmlDocument persistXml = Gallery.PersistWith("one", "two");
 
             Ui.Drive(() => plugin.ShowConfigurationSettings(null, Gallery.NewSessionXml("1", "a.jpg"), persistXml, null), form =>
             {
@@ -122,7 +111,7 @@ namespace WLPGZenphotoPlugin.Tests
         [Fact]
         public void PrivacyPageClosesBackToPublishPanel()
         {
-            Ui.Drive(() => plugin.ShowConfigurationSettings(null, Gallery.NewSessionXml("1", "a.jpg"), PersistWith("one"), null), form =>
+            Ui.Drive(() => plugin.ShowConfigurationSettings(null, Gallery.NewSessionXml("1", "a.jpg"), Gallery.PersistWith("one"), null), form =>
             {
                 Ui.Click(form, "pubPrivacyLink");
                 Assert.True(Ui.Find<Panel>(form, "priPanel").Visible);

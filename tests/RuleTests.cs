@@ -37,17 +37,10 @@ namespace WLPGZenphotoPlugin.Tests
             Assert.Empty(albums);
         }
 
-        private static XmlDocument NewPersist()
-        {
-            XmlDocument persistXml = new XmlDocument();
-            XmlHelper.PersistInitializeDocument(persistXml);
-            return persistXml;
-        }
-
         [Fact]
         public void PersistedSessionIsAddedOnceThenUpdatedAndRemoved()
         {
-            XmlDocument persistXml = NewPersist();
+            XmlDocument persistXml = Gallery.PersistWith();
             Assert.False(XmlHelper.PersistHasSessions(persistXml));
 
             XmlHelper.PersistUpdateSession(persistXml, new Session("home", "http://localhost/a"));
@@ -64,7 +57,7 @@ namespace WLPGZenphotoPlugin.Tests
         [Fact]
         public void SelectedSessionIsStoredAndCleared()
         {
-            XmlDocument persistXml = NewPersist();
+            XmlDocument persistXml = Gallery.PersistWith();
             string name;
 
             XmlHelper.PersistStoreSelectedSession(persistXml, "home");
@@ -82,7 +75,7 @@ namespace WLPGZenphotoPlugin.Tests
         [InlineData("Bob's \"best\"")]
         public void SessionNamesMayHoldQuotes(string name)
         {
-            XmlDocument persistXml = NewPersist();
+            XmlDocument persistXml = Gallery.PersistWith();
             XmlHelper.PersistUpdateSession(persistXml, new Session(name, "http://localhost/a"));
             XmlHelper.PersistUpdateSession(persistXml, new Session(name, "http://localhost/b"));
 
